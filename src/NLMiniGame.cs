@@ -19,7 +19,7 @@ public class NLMiniGame : MonoBehaviour {
 		Button2.IsNumberMode = numberMode;
 		Button3.IsNumberMode = numberMode;
 
-		int[] numbs = NumberRandom.Rnd (number, 3, 1, 10);
+		int[] numbs = ATools.RandomUniqueArrayForNumber (number, 3, 10, 1);
 		Button1.Number = numbs [0];
 		Button2.Number = numbs [1];
 		Button3.Number = numbs [2];

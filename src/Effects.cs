@@ -1,0 +1,7 @@
+public enum Effects
+{
+	Biting,
+	Sonant,
+	Clunk,
+	Complete
+}

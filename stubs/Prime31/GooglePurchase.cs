@@ -1,0 +1,13 @@
+// Stand-in for Prime31's GooglePurchase: a product the player owns.
+public class GooglePurchase
+{
+	public enum GooglePurchaseState
+	{
+		Purchased,
+		Canceled,
+		Refunded
+	}
+
+	public string productId;
+	public GooglePurchaseState purchaseState;
+}

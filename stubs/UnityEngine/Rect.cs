@@ -1,0 +1,46 @@
+// Stand-in for Unity's Rect.
+using System.Globalization;
+
+namespace UnityEngine
+{
+	public struct Rect
+	{
+		public float x;
+		public float y;
+		public float width;
+		public float height;
+
+		public Rect(float x, float y, float width, float height)
+		{
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+
+		public static bool operator ==(Rect a, Rect b)
+		{
+			return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
+		}
+
+		public static bool operator !=(Rect a, Rect b)
+		{
+			return !(a == b);
+		}
+
+		public override bool Equals(object other)
+		{
+			return other is Rect rect && this == rect;
+		}
+
+		public override int GetHashCode()
+		{
+			return (x, y, width, height).GetHashCode();
+		}
+
+		public override string ToString()
+		{
+			return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", x, y, width, height);
+		}
+	}
+}
