@@ -12,15 +12,15 @@ namespace UnityEngine
 		public static void Run(float seconds)
 		{
 			double end = Time.Now + seconds;
-			do Frame(Math.Min(FrameTime, end - Time.Now));
-			while (Time.Now < end - 1e-6);
+			do Frame(Math.Min(Time.Now + FrameTime, end));
+			while (Time.Now < end);
 		}
 
 		// Holds the key down for one frame.
 		public static void Press(KeyCode key)
 		{
 			Input.Pressed = key;
-			Frame(FrameTime);
+			Frame(Time.Now + FrameTime);
 			Input.Pressed = KeyCode.None;
 		}
 
@@ -34,10 +34,10 @@ namespace UnityEngine
 		}
 
 		// Start once, then Update, the due Invokes and LateUpdate, as Unity does.
-		static void Frame(double delta)
+		static void Frame(double time)
 		{
-			Time.deltaTime = (float)delta;
-			Time.Now += delta;
+			Time.deltaTime = (float)(time - Time.Now);
+			Time.Now = time;
 			foreach (var b in Live())
 				if (b.Live && !b.Started)
 				{
