@@ -397,9 +397,13 @@ public static class Screens
 		return Sprite(name, parent, x, y, "Sparkle").gameObject.AddComponent<UISpriteAnimation>();
 	}
 
+	// The start animations, hidden until an example shows them.
 	private static UISpriteAnimation[] Animations(Transform parent)
 	{
-		return new[] { Animation("Sparkle1", parent, -300, 250), Animation("Sparkle2", parent, 300, 250) };
+		var animations = new[] { Animation("Sparkle1", parent, -300, 250), Animation("Sparkle2", parent, 300, 250) };
+		foreach (var animation in animations)
+			animation.gameObject.SetActive(false);
+		return animations;
 	}
 
 	private static T Tween<T>(GameObject o, float duration) where T : UITweener, new()
