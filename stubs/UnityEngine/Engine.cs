@@ -33,25 +33,27 @@ namespace UnityEngine
 			Time.Now = 0;
 		}
 
-		// Start once, then Update, the due Invokes and LateUpdate, as Unity does.
+		// Start once, then Update, the due Invokes and LateUpdate, as Unity does; what comes to run
+		// during the frame starts in the next.
 		static void Frame(double time)
 		{
 			Time.deltaTime = (float)(time - Time.Now);
 			Time.Now = time;
-			foreach (var b in Live())
+			var live = Live();
+			foreach (var b in live)
 				if (b.Live && !b.Started)
 				{
 					b.Started = true;
 					Messages.Call(b, "Start");
 				}
-			Send("Update");
+			Send(live, "Update");
 			MonoBehaviour.RunInvokes();
-			Send("LateUpdate");
+			Send(live, "LateUpdate");
 		}
 
-		static void Send(string method)
+		static void Send(List<MonoBehaviour> behaviours, string method)
 		{
-			foreach (var b in Live())
+			foreach (var b in behaviours)
 				if (b.Live && b.Started) Messages.Call(b, method);
 		}
 
