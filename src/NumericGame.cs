@@ -56,9 +56,10 @@ public class NumericGame : MonoBehaviour
 	public void Reset()
 	{
 		SoundManager.Stop ();
-		// Cancels every pending Invoke so a step scheduled before Back or a level change cannot
-		// fire into the new run.
+		// Cancels every pending Invoke and the number's tween so a step scheduled before Back or a
+		// level change cannot fire into the new run.
 		CancelInvoke ();
+		NumberPosition.enabled = false;
 		CountingGame.Reset ();
 		Mushrooms1.gameObject.SetActive (false);
 		Mushrooms2.gameObject.SetActive (false);

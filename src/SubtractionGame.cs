@@ -138,9 +138,9 @@ public class SubtractionGame : MonoBehaviour
 		if (GE.Lang == Language.Ru) {
 			Invoke ("PlayOne", delay + 0.3F);
 		}
-		// Waits until every apple has appeared, 0.1 s each for Result apples, plus 0.7 s, before
+		// Waits until every apple has appeared, 0.1 s each for the n1 apples, plus 0.7 s, before
 		// biting.
-		Invoke ("SetAppleCore", 0.1F * Result.Number + 0.7F);
+		Invoke ("SetAppleCore", 0.1F * n1 + 0.7F);
 
 		
 		GE.HelpCancel ();
@@ -184,9 +184,11 @@ public class SubtractionGame : MonoBehaviour
 	{
 		NumberObject obj = item.GetComponent<NumberObject> ();
 		NumberObject obj2 = receiver.GetComponent<NumberObject> ();
-		// A drop stops the spoken example and the pending bite, then bites at once so the apples
-		// match the answer.
+		// A drop stops the spoken example, the apples still to come and the pending bite, then shows
+		// every apple and bites at once so the apples match the answer.
 		CancelInvoke ();
+		for (; _currentApple < _appleCount; _currentApple++)
+			Apples[_currentApple].gameObject.SetActive(true);
 		SetAppleCore ();
 		SoundManager.Stop ();
 

@@ -45,5 +45,10 @@ public class LessonTests : ScreenTest
 		Assert.True(Shown("Levels"));
 		Do("wait 20");
 		Assert.False(Shown("Mushroom1"));
+		// Back while the number flies: the next level starts its own run, not the old one's step.
+		Do("click Level4", "wait 0.7", "back", "wait 1");
+		Log();
+		Do("click Level3", "wait 0.8");
+		Assert.DoesNotContain("ThisNumber", Log());
 	}
 }
