@@ -12,10 +12,10 @@ public class AUIAnimationClose : MonoBehaviour
         TweenScale ts = TweenScale.Begin(gameObject, duration, new Vector3(0.01f, 0.01f, 0.01f));
         ts.method = UITweener.Method.EaseInOut;
         // Hide only after the tween ends, so the shrink stays visible.
-        ts.onFinished = new UITweener.OnFinished(Clsoe);
+        ts.onFinished = Close;
     }
 
-    private void Clsoe(UITweener sender) {
+    private void Close(UITweener sender) {
         gameObject.SetActive(false);
     }
 }
