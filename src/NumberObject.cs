@@ -58,7 +58,7 @@ public class NumberObject : MonoBehaviour
 		}
 	}
 
-	public bool Disable
+	public bool Clickable
 	{
 		get
 		{

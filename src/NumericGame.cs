@@ -243,9 +243,9 @@ public class NumericGame : MonoBehaviour
 		Number1.Number = arr [0];
 		Number2.Number = arr [1];
 		Number3.Number = arr [2];
-		Number1.Disable = true;
-		Number2.Disable = true;
-		Number3.Disable = true;
+		Number1.Clickable = true;
+		Number2.Clickable = true;
+		Number3.Clickable = true;
 	}
 
 	public void PlayNumberSound()
@@ -258,9 +258,9 @@ public class NumericGame : MonoBehaviour
 		if (obj.Number == Number) {
 			float l = SoundManager.PlaySuccess ();
 			Invoke("ShowNumberAgane", l + 1F);
-			Number1.Disable = false;
-			Number2.Disable = false;
-			Number3.Disable = false;
+			Number1.Clickable = false;
+			Number2.Clickable = false;
+			Number3.Clickable = false;
 		} else {
 			SoundManager.PlayFailed();
 		}
