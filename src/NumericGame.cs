@@ -142,7 +142,7 @@ public class NumericGame : MonoBehaviour
 
 	public void StartPlayerCounting()
 	{
-		float l = SoundManager.PlayPhrase (Phrase.NowYouTry);
+		SoundManager.PlayPhrase (Phrase.NowYouTry);
 		CountingGame.StartPlayerCounting ();
 	}
 
